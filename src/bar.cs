@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class bar : MonoBehaviour {
+	public static bool gamepaused;
+}

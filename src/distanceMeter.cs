@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class distanceMeter : MonoBehaviour {
+	public static bool isSniper;
+}
