@@ -4,6 +4,8 @@ using System.Collections;
 public class CashItem : MonoBehaviour {
 	public GameObject cash;
 	public GameObject dummylock;
+	// Set once the level's success is on its way, so that it starts only once.
+	bool completing;
 
 	void Start () {
 		// EnemyCount is static, so it outlives scene loads; resetting it here keeps earlier kills
@@ -24,15 +26,17 @@ public class CashItem : MonoBehaviour {
 			cash.SetActive(true);
 		}
 		
-		if(Application.loadedLevel == 15 && heroattack.unlock == 1){
+		if(Application.loadedLevel == 15 && heroattack.unlock == 1 && !completing){
+			completing = true;
 			StartCoroutine("lvlcomp");
 		}
 
 		if(Application.loadedLevel == 16 && heroattack.unlock == 1){
 			// Runs every frame while unlock is 1, turning the lock's second child 10 degrees per
-			// frame.
+			// frame; lvlcomp2 starts on the first of them.
 			dummylock.transform.GetChild(1).Rotate(0f,-10f,0f);
-			StartCoroutine("lvlcomp2");
+			if(!completing) StartCoroutine("lvlcomp2");
+			completing = true;
 		}
 		
 		if(Application.loadedLevel == 17 && heroattack.EnemyCount == 3){

@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using System.Collections;
 public class GameDialogs : MonoBehaviour {
 
 	
@@ -313,6 +314,12 @@ public static bool ads;
 	{
 				Application.LoadLevel(2);
 		print ("Application");
+	}
+	IEnumerator Delay()
+	{
+		// A short wait after the exit dialog closes, then the game ends.
+		yield return new WaitForSeconds(0.5f);
+		Application.Quit();
 	}
 	public void Btn_Resume()
 	{

@@ -189,8 +189,10 @@ public class attacking11 : MonoBehaviour {
         yield return new WaitForSeconds(0.3f);
         anim = hero.gameObject.GetComponent<Animation>();
 
-        // Counts the hit on herohealth's shared counter.
+        // Counts the hit on herohealth's shared counter and on this class's own, which the checks
+        // below read.
         herohealth.lifecount++;
+        lifeCount++;
 
         if (lifeCount <= 4)
         {

@@ -288,9 +288,9 @@ public class attacking2 : MonoBehaviour
 		yield return new WaitForSeconds(0.3f);
 		anim = hero.gameObject.GetComponent<Animation>();
 		herohealth.lifecount++;
+		lifeCount++;
 
-        // These checks read this class's own lifeCount, not herohealth.lifecount. Up to 4 plays
-        // the hero's react animation; exactly 5 plays death.
+        // Up to 4 plays the hero's react animation; exactly 5 plays death.
         if (lifeCount <= 4)
         {     
             hero.transform.GetComponent<Animation>().CrossFade("react");

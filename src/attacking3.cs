@@ -172,6 +172,7 @@ public class attacking3 : MonoBehaviour {
 		yield return new WaitForSeconds(0.3f);
 		anim = hero.gameObject.GetComponent<Animation>();
 	    herohealth.lifecount++;
+	    lifeCount++;
 		
 		if (lifeCount <= 4)
 		{

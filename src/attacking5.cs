@@ -283,6 +283,7 @@ public class attacking5 : MonoBehaviour
 		yield return new WaitForSeconds(0.3f);
 		anim = hero.gameObject.GetComponent<Animation>();
 		herohealth.lifecount++;
+		lifeCount++;
 
         // The branches read this class's lifeCount: 4 or less shows the react animation, exactly 5
         // shows death.

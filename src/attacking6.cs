@@ -208,6 +208,7 @@ public class attacking6 : MonoBehaviour {
 		yield return new WaitForSeconds (0.3f);
 		anim = hero.gameObject.GetComponent<Animation> ();
 		herohealth.lifecount ++;
+		lifeCount++;
 		if(lifeCount<=4) {
 			hero.transform.GetComponent<Animation>().CrossFade("react");
 			GetComponent<AudioSource> ().clip = hitsound;

@@ -255,6 +255,7 @@ public  GameObject hero;
 		yield return new WaitForSeconds(0.3f);
 		anim = hero.gameObject.GetComponent<Animation>();
 		herohealth.lifecount++;
+		lifeCount++;
 		
 		
 		if(lifeCount <= 4)
@@ -273,7 +274,6 @@ public  GameObject hero;
 		}
 		hero.transform.GetComponent<Animation>().CrossFade("idle");
 		}
-		// Tests this class's own lifeCount, not herohealth.lifecount.
 		if(lifeCount == 5)
 		{
 		

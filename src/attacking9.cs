@@ -174,6 +174,7 @@ public  GameObject hero;
 		yield return new WaitForSeconds(0.3f);
 		anim = hero.gameObject.GetComponent<Animation>();
 		herohealth.lifecount++;
+		lifeCount++;
 		
 		if(lifeCount <= 4)
 		{
