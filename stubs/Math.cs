@@ -29,8 +29,6 @@ namespace UnityEngine
 
 		internal Num.Vector3 numerics { get { return new Num.Vector3(x, y, z); } }
 		internal static Vector3 From(Num.Vector3 v) { return new Vector3(v.X, v.Y, v.Z); }
-
-		public override string ToString() { return string.Format("({0:F2}, {1:F2}, {2:F2})", x, y, z); }
 	}
 
 	public struct Vector2

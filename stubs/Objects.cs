@@ -67,11 +67,13 @@ namespace UnityEngine
 				if (child.gameObject.active) Notify(child.gameObject, message);
 		}
 
-		public T GetComponent<T>()
+		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
+
+		public Component GetComponent(System.Type type)
 		{
 			foreach (Component c in components)
-				if (c is T) return (T)(object)c;
-			return default(T);
+				if (type.IsInstanceOfType(c)) return c;
+			return null;
 		}
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
@@ -118,7 +120,7 @@ namespace UnityEngine
 	{
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+		public string tag { get { return gameObject.tag; } }
 
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 	}
