@@ -32,9 +32,10 @@ static class Program
 			if (frame == 2 + FramesPerSecond) stick.stickPosition = new Vector2(0f, 0f);
 			Engine.Step(1f / FramesPerSecond);
 			string seconds = ((float)frame / FramesPerSecond).ToString("F2") + " s: ";
-			if (HeroClip() != clip)
+			string playing = HeroClip();
+			if (playing != clip)
 			{
-				clip = HeroClip();
+				clip = playing;
 				Console.WriteLine(seconds + "the hero plays " + clip);
 			}
 			if (frame % FramesPerSecond == 0)
