@@ -93,6 +93,7 @@ public static bool ads;
 					sniper.transform.GetChild(0).GetComponent<RadarSystem>().enabled = true;
 				}
 				TimeController.isGamePaused = false;
+				bar.gamepaused =false;
 				Time.timeScale = 1f;
 				AudioListener.volume = 1f;
 			}
@@ -323,8 +324,8 @@ public static bool ads;
 	}
 	public void Btn_Resume()
 	{
-		// Must run before the lines below, which undo the timeScale of 0 and the radar shutdown it
-		// leaves behind.
+		// Must run before the lines below, which undo the pause flag, the timeScale of 0, the mute
+		// and the radar shutdown it leaves behind.
 		Dia_Paused(false);
 		
 			if(!TimeController.isSniper)
@@ -332,7 +333,9 @@ public static bool ads;
 				character.GetComponent<RadarSystem>().enabled = true;
 			}
 			TimeController.isGamePaused = false;
+			bar.gamepaused =false;
 			Time.timeScale = 1f;
+			AudioListener.volume = 1f;
 	}
 	public static bool refillChecker;
 	public void btn_Sniper()

@@ -62,7 +62,7 @@ public class GameDialogsTests
 
 		TimeController.isGamePaused = true;
 		Level.Click("Button_resume");
-		Assert.False(d.paused.activeSelf || TimeController.isGamePaused);
+		Assert.False(d.paused.activeSelf || TimeController.isGamePaused || bar.gamepaused);
 		Assert.True(radar.enabled && d.Player.activeSelf);
 		Assert.Equal(1f, Time.timeScale);
 		Assert.Equal(1f, AudioListener.volume);
@@ -70,9 +70,10 @@ public class GameDialogsTests
 		d.Dia_Paused(true);
 		TimeController.isGamePaused = true;
 		d.Btn_Resume();
-		Assert.False(d.paused.activeSelf || TimeController.isGamePaused);
+		Assert.False(d.paused.activeSelf || TimeController.isGamePaused || bar.gamepaused);
 		Assert.True(radar.enabled);
 		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal(1f, AudioListener.volume);
 	}
 
 	[Fact]
