@@ -5,16 +5,18 @@ using System.Collections;
 public class JoystickEvent : MonoBehaviour
 {
     public GameObject person;
+    // Set while againtrue runs, so that one timer runs for each attack lock.
+    bool timing;
     void Start()
     {
     }
 
     void Update()
     {
-        if (heroattack.aniControl)
+        if (heroattack.aniControl && !timing)
         {
-            // While the attack lock stays set, each frame starts another timer; the first to
-            // finish clears the lock 0.6 seconds after it began.
+            // One timer a lock: it clears the lock 0.6 seconds after it began.
+            timing = true;
             StartCoroutine("againtrue");
 
         }
@@ -22,6 +24,8 @@ public class JoystickEvent : MonoBehaviour
 
     void OnEnable()
     {
+        // A disabled hero's timer has stopped, so the next lock starts a new one.
+        timing = false;
         EasyJoystick.On_JoystickMove += On_JoystickMove;
         EasyJoystick.On_JoystickMoveEnd += On_JoystickMoveEnd;
     }
@@ -119,6 +123,7 @@ public class JoystickEvent : MonoBehaviour
         yield return new WaitForSeconds(0.6f);
 
         heroattack.aniControl = false;
+        timing = false;
 
 
 
