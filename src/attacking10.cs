@@ -15,9 +15,10 @@ public class attacking10 : MonoBehaviour {
     Animation anim;
     Animation anim2;
     /// <summary>
-    /// This is static like the other flags here, so every enemy using this class shares it.
+    /// Each enemy has its own, like b_attackChecker; the static fields here are shared by every
+    /// enemy using this class.
     /// </summary>
-    private static bool b_enemychecker = false;
+    private bool b_enemychecker = false;
 
     RaycastHit hit;
     RaycastHit lefthit;
@@ -34,7 +35,7 @@ public class attacking10 : MonoBehaviour {
 
     public static bool firstattack = false;
 
-    private static bool b_attackChecker = false;
+    private bool b_attackChecker = false;
 
     private static int lifeCount = 0;
 
@@ -49,8 +50,8 @@ public class attacking10 : MonoBehaviour {
     void Start()
     {
 
-        // These are shared statics, so any instance's Start also clears the other instances'
-        // attack and blocking state.
+        // lifeCount, b_death and firstattack are shared statics, so any instance's Start also
+        // clears them for the other instances.
         b_attackChecker = false;
         lifeCount = 0;
         b_enemychecker = false;
@@ -134,6 +135,7 @@ public class attacking10 : MonoBehaviour {
             }
             else
             {
+                b_attackChecker = false;
                 transform.gameObject.GetComponent<CharterScript>().enabled = true;
                 transform.GetComponent<Animation>().CrossFade("walk");
                 StopCoroutine("AttackOnHero");

@@ -13,11 +13,11 @@ public class attacking2 : MonoBehaviour
 	Animation anim;
 	float speed = 1.0f;
 	/// <summary>
-	/// These fields are static, so every attacking2 instance shares one value, and Start on any
-	/// instance resets them for all.
+	/// Static, so every attacking2 instance shares one value; Start on any instance resets the
+	/// static flags below for all.
 	/// </summary>
 	static float distance=0;
-	static bool b_enemychecker;
+	bool b_enemychecker;
 	RaycastHit hit;
     RaycastHit lefthit;
     RaycastHit ritehit;
@@ -28,7 +28,7 @@ public class attacking2 : MonoBehaviour
     Vector3 backoffSets;
     Ray ray;
 	public GameObject raycube;
-	static bool b_attackChecker;
+	bool b_attackChecker;
 	public static bool firstattack;
 	static int lifeCount;
 	static bool b_death;
@@ -232,6 +232,7 @@ public class attacking2 : MonoBehaviour
 			
 			else
 			{
+				b_attackChecker = false;
 				StopCoroutine("AttackOnHero");
 					StopCoroutine("herohit");
 			}

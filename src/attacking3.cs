@@ -17,7 +17,7 @@ public class attacking3 : MonoBehaviour {
 	/// Static, so shared by every attacking3 instance and reset by each one's Start.
 	/// </summary>
 	static float distance=0;
-	static bool b_enemychecker;
+	bool b_enemychecker;
 	RaycastHit hit;
     RaycastHit lefthit;
     RaycastHit ritehit;
@@ -28,7 +28,7 @@ public class attacking3 : MonoBehaviour {
     Ray ray;
     public GameObject raycube;
     public static bool firstattack;
-	static bool b_attackChecker;
+	bool b_attackChecker;
 	static int lifeCount;
 	static bool b_death;
 	public GameObject mainCamera;
@@ -122,6 +122,7 @@ public class attacking3 : MonoBehaviour {
 			else
 			{
 				// Hero out of range, or another enemy ahead: patrol takes over again.
+				b_attackChecker = false;
 				gameObject.GetComponent<CharterScript> ().enabled = true;
 				
 				GetComponent<Animation> ().CrossFade ("walk");

@@ -17,7 +17,7 @@ public class attacking4 : MonoBehaviour {
 	/// Static: one value for all attacking4 instances, reset whenever any instance runs Start.
 	/// </summary>
 	static float distance=0;
-	static bool b_enemychecker;
+	bool b_enemychecker;
 	RaycastHit hit;
     RaycastHit lefthit;
     RaycastHit ritehit;
@@ -28,7 +28,7 @@ public class attacking4 : MonoBehaviour {
     Ray ray;
     public GameObject raycube;
     public static bool firstattack;
-	static bool b_attackChecker;
+	bool b_attackChecker;
 	static int lifeCount;
 	static bool b_death;
 	public GameObject mainCamera;
@@ -120,6 +120,7 @@ public class attacking4 : MonoBehaviour {
 			else
 			{
 				// Beyond 10 units patrol resumes and the walk animation plays.
+				b_attackChecker = false;
 				gameObject.GetComponent<CharterScript> ().enabled = true;
 				
 				GetComponent<Animation> ().CrossFade ("walk");

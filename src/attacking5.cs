@@ -14,10 +14,11 @@ public class attacking5 : MonoBehaviour
 	Animation anim;
 	float speed = 1.0f;
 	/// <summary>
-	/// Static fields, so all attacking5 instances share them and any instance's Start resets them.
+	/// Static, so all attacking5 instances share it; any instance's Start resets the static flags
+	/// below.
 	/// </summary>
 	static float distance=0;
-	static bool b_enemychecker;
+	bool b_enemychecker;
 	RaycastHit hit;
     RaycastHit lefthit;
     RaycastHit ritehit;
@@ -28,7 +29,7 @@ public class attacking5 : MonoBehaviour
     Vector3 backoffSets;
     Ray ray;
 	public GameObject raycube;
-	static bool b_attackChecker;
+	bool b_attackChecker;
 	public static bool firstattack;
 	static int lifeCount;
 	static bool b_death;
@@ -228,6 +229,7 @@ public class attacking5 : MonoBehaviour
 			
 			else
 			{
+				b_attackChecker = false;
 				StopCoroutine("AttackOnHero");
 					StopCoroutine("herohit");
 			}

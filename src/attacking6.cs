@@ -10,7 +10,7 @@ public class attacking6 : MonoBehaviour {
 	public GameObject hero;
 	public GameObject mainCamera;
 	private Animation anim;
-	private static bool b_enemychecker;
+	private bool b_enemychecker;
 	private RaycastHit hit;
 	private RaycastHit lefthit;
 	private RaycastHit ritehit;
@@ -21,7 +21,7 @@ public class attacking6 : MonoBehaviour {
 	private Vector3 backoffSets;
 	private Ray ray;
 	public GameObject raycube;
-	private static bool b_attackChecker = false;
+	private bool b_attackChecker = false;
 	public static bool firstattack=false;
 	private static int lifeCount=0;
 	private static bool b_death=false;
@@ -35,8 +35,9 @@ public class attacking6 : MonoBehaviour {
 	void Start () {
 
 		
-		// These fields are static, so they outlive a scene reload and are shared by every
-		// attacking6; Start resets them so a restarted level begins calm.
+		// lifeCount, b_death, firstattack and cellmate are static, so they outlive a scene reload
+		// and are shared by every attacking6; Start resets them and its own flags so a restarted
+		// level begins calm.
 		b_attackChecker=false;
 		lifeCount=0;
 		b_enemychecker=false;
@@ -85,7 +86,7 @@ public class attacking6 : MonoBehaviour {
 				
 				if (distance < 1.5f) {
 					// This latch starts AttackOnHero once per approach. It is cleared on leaving
-					// range, and being static it is shared by all guards.
+					// range or being blocked, and each guard has its own.
 					if (b_attackChecker == false) {
 						b_attackChecker = true;
 
@@ -168,6 +169,7 @@ public class attacking6 : MonoBehaviour {
 					StopCoroutine ("herohit");
 				}
 			} else {
+				b_attackChecker = false;
 				StopCoroutine ("AttackOnHero");
 				StopCoroutine ("herohit");
 			}

@@ -12,10 +12,9 @@ public class attacking7 : MonoBehaviour
 public  GameObject hero;
 	private Animation anim;
 	/// <summary>
-	/// Every attacking7 instance shares this flag and the other static fields, so one enemy's
-	/// blocked ray holds back all of them.
+	/// Each attacking7 instance has its own, so one enemy's blocked ray holds back only that enemy.
 	/// </summary>
-	private static bool b_enemychecker;
+	private bool b_enemychecker;
 	private RaycastHit hit;
 	private RaycastHit lefthit;
 	private RaycastHit ritehit;
@@ -31,7 +30,7 @@ public  GameObject hero;
 	public GameObject raycube;
 	
 		
-	private static bool b_attackChecker;
+	private bool b_attackChecker;
 	public static bool firstattack;
 	private static int lifeCount;
 	static float distance = 0;
@@ -53,8 +52,8 @@ public  GameObject hero;
 		firstattack = false;
 		cellmate = false;
 		
-		// Each time an instance starts, it zeroes these heroattack counters and the shared flags
-		// above.
+		// Each time an instance starts, it zeroes these heroattack counters, its own flags and the
+		// shared ones above.
 		heroattack.eneCounter2 = 0;
 		heroattack.eneCounter5 = 0;
 		heroattack.eneCounter6 = 0;
@@ -202,6 +201,7 @@ public  GameObject hero;
 		}
 		else
 		{
+			b_attackChecker = false;
 			StopCoroutine ("AttackOnHero");
 			StopCoroutine ("herohit");
 		}

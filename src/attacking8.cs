@@ -12,7 +12,7 @@ public class attacking8 : MonoBehaviour
 
 public  GameObject hero;
 	private Animation anim;
-	private static bool b_enemychecker;
+	private bool b_enemychecker;
 	private RaycastHit hit;
 	private RaycastHit lefthit;
 	private RaycastHit ritehit;
@@ -29,7 +29,7 @@ public  GameObject hero;
 	public GameObject raycube;
 		
 	public static bool firstattack;
-	private static bool b_attackChecker;
+	private bool b_attackChecker;
 	private static int lifeCount;
 	static float distance = 0;
 	public GameObject mainCamera;
@@ -45,7 +45,7 @@ public  GameObject hero;
 	// Use this for initialization
 	    void Start () {
 		
-		// Each time an instance starts, it resets the shared static flags.
+		// Each time an instance starts, it resets its own flags and the shared static ones.
 		b_attackChecker = false;
 		lifeCount = 0;
 		b_enemychecker = false;
@@ -119,6 +119,7 @@ public  GameObject hero;
 		{
 			
 			// Gives control back to CharterScript and plays walk.
+			b_attackChecker = false;
 			gameObject.GetComponent<CharterScript> ().enabled = true;
 			GetComponent<Animation>().CrossFade("walk");
 			StopCoroutine ("AttackOnHero");

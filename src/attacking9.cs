@@ -11,7 +11,7 @@ public class attacking9 : MonoBehaviour
 
 public  GameObject hero;
 	private Animation anim;
-	private static bool b_enemychecker;
+	private bool b_enemychecker;
 	private RaycastHit hit;
 	private RaycastHit lefthit;
 	private RaycastHit ritehit;
@@ -28,7 +28,7 @@ public  GameObject hero;
 	public GameObject raycube;
 		
 	public static bool firstattack;
-	private static bool b_attackChecker;
+	private bool b_attackChecker;
 	private static int lifeCount;
 	static float distance = 0;
 	public GameObject mainCamera;
@@ -46,8 +46,8 @@ public  GameObject hero;
 		
 		b_attackChecker = false;
 		lifeCount = 0;
-		// These static flags are shared by every attacking9 instance and reset by each one's
-		// Start.
+		// b_death and firstattack are static, shared by every attacking9 instance and reset by
+		// each one's Start.
 		b_enemychecker = false;
 		b_death = false;
 		firstattack = false;
@@ -119,6 +119,7 @@ public  GameObject hero;
 		{
 			
 			// Out of range or blocked, CharterScript moves it again.
+			b_attackChecker = false;
 			gameObject.GetComponent<CharterScript> ().enabled = true;
 			GetComponent<Animation>().CrossFade("walk");
 			StopCoroutine ("AttackOnHero");

@@ -104,6 +104,32 @@ public class EnemyTests
 
 	[Theory]
 	[MemberData(nameof(Enemies))]
+	public void EachEnemyKeepsItsOwnAttackLoopBesideAWalkerAndAfterABlock(Type script)
+	{
+		Behaviour enemy = Add(script, new Vector3(0f, 0f, 1.2f));
+		GameObject walker = LevelScene.AddEnemy(script, "walker", new Vector3(9.5f, 0f, 0f));
+		Level.Frames(1);
+		heroattack.eneCounter2 = 1;
+		// One hit 1.8 s after the start, though the walker, still out of reach, leaves its own
+		// attack flag clear.
+		Level.Run(1.9f);
+		Assert.Equal(1, herohealth.lifecount);
+		walker.SetActive(false);
+
+		// Another enemy in its front ray stops the loop; once it has gone, the loop starts again.
+		GameObject blocker = new GameObject("other enemy");
+		blocker.tag = "Enemy";
+		blocker.AddComponent<BoxCollider>();
+		blocker.transform.position = new Vector3(0f, 0f, -0.5f);
+		Level.Run(0.2f);
+		blocker.SetActive(false);
+		Level.Run(3.9f);
+		Assert.Equal(2, herohealth.lifecount);
+		Assert.False(Patrols(enemy));
+	}
+
+	[Theory]
+	[MemberData(nameof(Enemies))]
 	public void TheFifthHitKillsTheHeroAndOpensTheFailedDialog(Type script)
 	{
 		Behaviour enemy = Add(script, new Vector3(0f, 0f, 1.2f));
