@@ -67,12 +67,12 @@ public class attacking11 : MonoBehaviour {
         if (heroattack.enemykilled11 == false)
         {
 
-            Vector3 rayCast = raycube.transform.TransformDirection(Vector3.forward * 1.0f);
-            Debug.DrawRay(raycube.transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), rayCast, Color.red);
+            Vector3 rayCast = raycube.transform.TransformDirection(Vector3.forward);
+            Debug.DrawRay(raycube.transform.position + frontoffSets, rayCast, Color.red);
 
             // The front probe reaches 1.5 units along raycube's forward direction, the same
             // distance as the strike range.
-            if (Physics.Raycast(raycube.transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), rayCast, out hit, 1.5f))
+            if (Physics.Raycast(raycube.transform.position + frontoffSets, rayCast, out hit, 1.5f))
             {
 
                 // Another enemy ahead halts the chase. A new enemcheck starts every frame the ray
@@ -99,8 +99,6 @@ public class attacking11 : MonoBehaviour {
             }
 
             distance = Vector3.Distance(transform.position, hero.transform.position);
-
-            string name = transform.gameObject.name.ToString();
 
             // Within 10 units and not blocked, this script takes over from CharterScript and faces
             // the hero.

@@ -60,12 +60,12 @@ public class attacking2 : MonoBehaviour
 			
 			//Complicated Collider Stuff
 			
-			Vector3 forward = raycube.transform.TransformDirection(Vector3.forward*1);
-			Debug.DrawRay(raycube.transform.position +new Vector3 (frontoffSets.x,frontoffSets.y,frontoffSets.z) ,forward,Color.red);
+			Vector3 forward = raycube.transform.TransformDirection(Vector3.forward);
+			Debug.DrawRay(raycube.transform.position +frontoffSets ,forward,Color.red);
 			
 			// A 1.5-unit ray ahead of raycube. Another enemy in front pauses the chase, and
 			// enemcheck lifts that pause after 2 seconds. Any other hit clears the pause at once.
-			if (Physics.Raycast(raycube.transform.position +new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), forward , out hit, 1.5f))
+			if (Physics.Raycast(raycube.transform.position +frontoffSets, forward , out hit, 1.5f))
 			{
 				if(hit.collider.tag=="Enemy"){
 					print("ok");
@@ -87,8 +87,6 @@ public class attacking2 : MonoBehaviour
 			//Complicated Collider stuff done
 			
 			distance = Vector3.Distance(transform.position, hero.transform.position);
-			string colname;
-			colname = gameObject.name.ToString();
 			
 			// The four branches below are identical; only the counter that lets the chase begin
 			// differs.

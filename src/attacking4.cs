@@ -50,11 +50,11 @@ public class attacking4 : MonoBehaviour {
 		{
 			//Complicated Collider Stuff
 			
-			Vector3 forward = raycube.transform.TransformDirection(Vector3.forward*1);
-			Debug.DrawRay(raycube.transform.position +new Vector3 (frontoffSets.x,frontoffSets.y,frontoffSets.z)  ,forward,Color.red);
+			Vector3 forward = raycube.transform.TransformDirection(Vector3.forward);
+			Debug.DrawRay(raycube.transform.position +frontoffSets  ,forward,Color.red);
 			// A 1.5-unit probe ahead of raycube. An enemy there halts the chase until enemcheck
 			// clears it 2 seconds later.
-			if (Physics.Raycast(raycube.transform.position +new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), forward , out hit, 1.5f))
+			if (Physics.Raycast(raycube.transform.position +frontoffSets, forward , out hit, 1.5f))
 			{
 				if(hit.collider.tag=="Enemy"){
 					print("ok");
@@ -84,8 +84,6 @@ public class attacking4 : MonoBehaviour {
 			//Complicated collider stuff ends
 			
 			distance = Vector3.Distance(transform.position, hero.transform.position);
-			string colname;
-			colname = gameObject.name.ToString();
 			
 			if (distance <= 10.0f && b_enemychecker == false )
 			{

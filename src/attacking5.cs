@@ -62,12 +62,12 @@ public class attacking5 : MonoBehaviour
 			
 			//Complicated Collider Stuff
 			
-			Vector3 forward = raycube.transform.TransformDirection(Vector3.forward*1);
-			Debug.DrawRay(raycube.transform.position +new Vector3 (frontoffSets.x,frontoffSets.y,frontoffSets.z) ,forward,Color.red);
+			Vector3 forward = raycube.transform.TransformDirection(Vector3.forward);
+			Debug.DrawRay(raycube.transform.position +frontoffSets ,forward,Color.red);
 			
 			// A 1.5-unit ray ahead of raycube. An enemy in front pauses the chase for 2 seconds;
 			// any other hit clears the pause immediately.
-			if (Physics.Raycast(raycube.transform.position +new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), forward , out hit, 1.5f))
+			if (Physics.Raycast(raycube.transform.position +frontoffSets, forward , out hit, 1.5f))
 			{
 				if(hit.collider.tag=="Enemy"){
 					print("ok");
@@ -89,8 +89,6 @@ public class attacking5 : MonoBehaviour
 			//Complicated Collider stuff done
 			
 			distance = Vector3.Distance(transform.position, hero.transform.position);
-			string colname;
-			colname = gameObject.name.ToString();
 			
 			// All four branches act the same; they differ only in which counter opens the chase.
 			if (distance <= 15.0f && b_enemychecker == false && heroattack.eneCounter2 >= 1)

@@ -56,11 +56,11 @@ public class attacking6 : MonoBehaviour {
 		print ("bbbbbb" + b_enemychecker);
 
 		if (!heroattack.enemykilled6) {
-			Vector3 forward = raycube.transform.TransformDirection(Vector3.forward * 1f);
-			Debug.DrawRay(raycube.transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), forward, Color.red);
+			Vector3 forward = raycube.transform.TransformDirection(Vector3.forward);
+			Debug.DrawRay(raycube.transform.position + frontoffSets, forward, Color.red);
 			// The ray is 1.5 units long. An Enemy hit suppresses the chase for 2 s via enemcheck,
 			// and every frame that still hits starts another timer.
-			if (Physics.Raycast (raycube.transform.position + new Vector3 (frontoffSets.x, frontoffSets.y, frontoffSets.z), forward, out hit, 1.5f)) {
+			if (Physics.Raycast (raycube.transform.position + frontoffSets, forward, out hit, 1.5f)) {
 				if (hit.collider.tag == "Enemy") {
 					print ("ok");
 					b_enemychecker = true;
@@ -72,7 +72,6 @@ public class attacking6 : MonoBehaviour {
 			
 			
 			distance = Vector3.Distance (transform.position, hero.transform.position);
-			string enem_name = (transform.gameObject.name).ToString ();
 			
 			// The four branches differ only in which counter triggers them; the first counter at 1
 			// or more wins.

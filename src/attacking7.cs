@@ -70,11 +70,11 @@ public  GameObject hero;
 		{
 		
 		
-		Vector3 forward = raycube.transform.TransformDirection(Vector3.forward * 1);
-		Debug.DrawRay(raycube.transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), forward, Color.red);
+		Vector3 forward = raycube.transform.TransformDirection(Vector3.forward);
+		Debug.DrawRay(raycube.transform.position + frontoffSets, forward, Color.red);
 		// Only the front ray is cast. It starts at raycube plus frontoffSets and reaches 1.5
 		// units.
-		if(Physics.Raycast(raycube.transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), forward, out hit, 1.5f))
+		if(Physics.Raycast(raycube.transform.position + frontoffSets, forward, out hit, 1.5f))
 		{
 			if(hit.collider.tag == "Enemy")
 			{
@@ -90,7 +90,6 @@ public  GameObject hero;
 			}
 		}
 		distance = Vector3.Distance(transform.position, hero.transform.position);
-		string enemName = gameObject.name.ToString ();
 		
 		// The four branches behave the same, and the first counter that is at least one wins.
 		// Chasing also needs no enemy ahead.

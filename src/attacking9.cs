@@ -60,9 +60,9 @@ public  GameObject hero;
 		
 		 if ( heroattack.enemykilled9 == false)
 		{
-		Vector3 forward = raycube.transform.TransformDirection(Vector3.forward * 1);
-		Debug.DrawRay(raycube.transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), forward, Color.red);
-		if(Physics.Raycast(raycube.transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), forward, out hit, 1.5f))
+		Vector3 forward = raycube.transform.TransformDirection(Vector3.forward);
+		Debug.DrawRay(raycube.transform.position + frontoffSets, forward, Color.red);
+		if(Physics.Raycast(raycube.transform.position + frontoffSets, forward, out hit, 1.5f))
 		{
 			if(hit.collider.tag == "Enemy")
 			{
@@ -87,7 +87,6 @@ public  GameObject hero;
 			}
 		}
 		distance = Vector3.Distance(transform.position, hero.transform.position);
-		string enemName = gameObject.name.ToString ();
 		
 		if (distance <= 10.0f  && b_enemychecker == false)
 		{
