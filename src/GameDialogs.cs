@@ -231,8 +231,7 @@ public static bool ads;
 			PlayerPrefs.SetInt ("LevelOpen" , Application.loadedLevel-1);
 		}
 
-		int xyz = PlayerPrefs.GetInt("LevelOpen");
-		print ("LevelOpen..... = "+xyz);
+		print ("LevelOpen..... = "+PlayerPrefs.GetInt("LevelOpen"));
 	}
 
 	public void Dia_Failed()
@@ -248,18 +247,18 @@ public static bool ads;
 		ShowAdd();
 	}
 	
-	public void Dia_Paused(bool Parasok)
+	public void Dia_Paused(bool show)
 	{
-		// Even with Parasok false this sets timeScale to 0, sets bar.gamepaused and disables the
+		// Even with show false this sets timeScale to 0, sets bar.gamepaused and disables the
 		// character radar, so any caller that resumes must restore all three afterwards.
 		AudioListener.volume = 0f;
 
 		bar.gamepaused =true;
 		Time.timeScale =0;
 		character.GetComponent<RadarSystem>().enabled = false;
-		paused.SetActive(Parasok);
-		allBG.SetActive(Parasok);
-		DisableVehControls(!Parasok);
+		paused.SetActive(show);
+		allBG.SetActive(show);
+		DisableVehControls(!show);
 	}
 	
 	public void Dia_GameOver()
@@ -285,15 +284,15 @@ public static bool ads;
 		DisableVehControls(false);
 		ShowAdd();
 	}
-	public void DisableVehControls(bool a)
+	public void DisableVehControls(bool active)
 	{
-		Player.SetActive(a);
+		Player.SetActive(active);
 	    // In sniper mode the joystick stays hidden, so it is left untouched here.
 	    if(!TimeController.isSniper)
 		{
-	joyStick.SetActive(a);
+	joyStick.SetActive(active);
 		}
-		Btns.SetActive(a);
+		Btns.SetActive(active);
 	}
 
 
@@ -344,7 +343,7 @@ public static bool ads;
 		distanceMeter.isSniper = true;
 		Btn_Sniper.SetActive(false);
 		Btn_character.SetActive(true);
-		sniper.transform.position = new Vector3(sniperPos.transform.position.x , sniperPos.transform.position.y,sniperPos.transform.position.z);
+		sniper.transform.position = sniperPos.transform.position;
 		sniper.transform.rotation = sniperPos.transform.rotation;
 		character.SetActive(false);
 		joyStick.SetActive(false);
